@@ -4,6 +4,8 @@ using UnityEngine;
 [Serializable]
 public partial class bord : MonoBehaviour
 {
+    public int type;
+    private Camera cam;
     /// <summary>
     /// Pins the object to a bottom screen corner, 8 units from the camera; type 1 is left, 2 is
     /// right, other values leave it unmoved.

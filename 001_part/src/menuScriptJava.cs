@@ -4,6 +4,11 @@ using UnityEngine;
 [Serializable]
 public partial class menuScriptJava : MonoBehaviour
 {
+    private float originalWidth, originalHeight;
+    private Vector3 scale;
+    public GUISkin skin;
+    public Texture2D bg, playbtn, morebtn, exitbtn;
+    public GUIStyle style;
     public menuScriptJava() {
         originalWidth = 1024f;
         originalHeight = 768f;

@@ -4,6 +4,8 @@ using UnityEngine;
 [Serializable]
 public partial class rampDownParticle : MonoBehaviour
 {
+    public float delayTime, delayPlusTime;
+    private float rampDownTime, origMinEmission, origMaxEmission;
     public rampDownParticle() => rampDownTime = 1;
     public virtual void Start()
     {
