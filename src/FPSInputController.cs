@@ -28,8 +28,7 @@ public class FPSInputController : MonoBehaviour
 
     void Update()
     {
-        Vector2 tempAim = touchAim.OnDragDirection(true);
-        FPSmotor.Aim(tempAim);
+        FPSmotor.Aim(touchAim.OnDragDirection(true));
 
 
         Vector2 tempMove = touchMove.OnTouchDirection(false);
